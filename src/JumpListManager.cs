@@ -81,6 +81,7 @@ namespace DemoApp
                 // A missing ".customer\OpenWithProgIds" key and a missing ProgId value are treated
                 // the same way: both leave Value null and lead to registration.
                 string Value = Key == null ? null : Key.GetValue(ProgId, null) as string; // comprobamos si hay información por debajo (si no existe devuelve null)
+                if (Key != null) Key.Close();
                 // si no existe el Key/Value de este perfil de aplicación en los atributos de usuario de este nodo ".customer", hacemos el registro
                 if (Value == null)
                 {
